@@ -21,6 +21,7 @@ public abstract class ControlWeapon:MonoBehaviour
 		Hand = pc.Hand;
 		Debug.Log (Hand);
 		Pre = pc.Pre;
+		cachedBox = Pre.GetComponent<BoxCollider> ();
 		Distance = pc.Distance;
 
 	}
