@@ -20,7 +20,10 @@ public class JobTests : Scene
 		Touch ("OnPress", 0, 200, 200, true);
 		Touch ("OnDrag", 0, 200, 260, Vector2.zero);
 		Stick.Reset ();
+		Touch ("OnDrag", 0, 200, 260, Vector2.zero);
 		Near (Vector2.zero, Stick.GetDirection ());
+		Touch ("OnPress", 1, 300, 300, true);
+		Near (new Vector3 (-340, -60, 0), Stick.joystickBG.transform.localPosition);
 	}
 
 	[Fact]
@@ -63,12 +66,14 @@ public class JobTests : Scene
 		GameObject npc = Find ("Npc"), camera = Find ("Main Camera");
 		Vector3 home = camera.transform.position;
 		Arm ("Sword");
+		npc.transform.position += Vector3.up;
 		See ("Npc");
 		Assert.Equal ("Attack", Label);
 		Click ();
 		Vector3 stopped = npc.transform.position;
 		Assert.True (npc.GetComponent<NpcController> ().IsDeath && npc.GetComponent<CapsuleCollider> ().isTrigger);
 		Assert.Equal (0, Player.transform.eulerAngles.x);
+		Assert.Equal (0, npc.transform.eulerAngles.x);
 		Assert.Equal ((npc.transform.eulerAngles.y + 180) % 360, Player.transform.eulerAngles.y, 2);
 		Assert.True (PlayerAnimator.GetBool ("SwordAttack") && npc.GetComponent<Animator> ().GetBool ("SwordAttack"));
 		Assert.True (Player.Pre.GetComponent<BoxCollider> ().enabled);
@@ -106,8 +111,7 @@ public class JobTests : Scene
 		Level.Play (0.5f);
 		Assert.Equal (0.75f, (npc.transform.position - start).magnitude, 2);
 		Assert.Equal (1, npc.GetComponent<Animator> ().GetFloat ("Speed"), 3);
-		while (System.Math.Abs (npc.transform.position.x) < 3.99f)
-			Level.Play (Level.Step);
+		Level.Play (2.6f);
 		Assert.True (npc.GetComponent<NavMeshAgent> ().hasPath);
 	}
 
@@ -169,7 +173,9 @@ public class JobTests : Scene
 
 	[Theory]
 	[InlineData ("Axe", 0.017f, -0.008f, 0.035f)]
+	[InlineData ("Hammer", 0.009f, -0.019f, 0.202f)]
 	[InlineData ("Screw", 0.009f, -0.001f, -0.005f)]
+	[InlineData ("Sword", 0.009f, -0.001f, -0.043f)]
 	public void WeaponScriptsPickAndUnpick (string name, float x, float y, float z) {
 		GameObject weapon = Find (name);
 		IWeapon script = weapon.GetComponent<IWeapon> ();
@@ -177,6 +183,8 @@ public class JobTests : Scene
 		Assert.Equal ("Hand", weapon.transform.parent.name);
 		Near (new Vector3 (x, y, z), weapon.transform.localPosition);
 		Assert.Null (weapon.GetComponent<Rigidbody> ());
+		if (name == "Screw")
+			Near (new Vector3 (0, 0.81f, -0.08f), Player.Pre.GetComponent<BoxCollider> ().center);
 		script.Unpick ();
 		Assert.Equal ("World", weapon.transform.parent.name);
 		Assert.NotNull (weapon.GetComponent<Rigidbody> ());

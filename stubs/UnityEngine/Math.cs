@@ -16,7 +16,6 @@ namespace UnityEngine
 		public static float Dot (Vector2 a, Vector2 b) { return a.x * b.x + a.y * b.y; }
 		public static Vector2 ClampMagnitude (Vector2 v, float max) { return v.magnitude > max ? v / v.magnitude * max : v; }
 
-		public static Vector2 operator + (Vector2 a, Vector2 b) { return new Vector2 (a.x + b.x, a.y + b.y); }
 		public static Vector2 operator - (Vector2 a, Vector2 b) { return new Vector2 (a.x - b.x, a.y - b.y); }
 		public static Vector2 operator * (Vector2 a, float d) { return new Vector2 (a.x * d, a.y * d); }
 		public static Vector2 operator / (Vector2 a, float d) { return new Vector2 (a.x / d, a.y / d); }
