@@ -36,6 +36,7 @@ public static class Level
 		camera.AddComponent<TweenRotation> ().enabled = false;
 		TweenTransform restore = camera.AddComponent<TweenTransform> ();
 		restore.enabled = false;
+		// From the camera's own pose, so the return starts wherever the drag left it.
 		restore.from = camera.transform;
 		restore.to = Make ("Camera Home", "Untagged", camera.transform.position, null).transform;
 		restore.to.rotation = camera.transform.rotation;

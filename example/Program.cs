@@ -85,10 +85,11 @@ public static class Program
 
 		foreach (string name in new[] { "Axe", "Hammer", "Screw", "Sword" }) {
 			GameObject weapon = Find (name);
-			((IWeapon)weapon.GetComponent<IWeapon> ()).Pick ();
+			IWeapon script = weapon.GetComponent<IWeapon> ();
+			script.Pick ();
 			Say ("13 " + name + " script pick", "in " + weapon.transform.parent.name + " at " + weapon.transform.localPosition
-				+ ", Pre box " + control.Pre.GetComponent<BoxCollider> ().center + ", attacks " + string.Join (" ", weapon.GetComponent<IWeapon> ().GetAnimation ()));
-			weapon.GetComponent<IWeapon> ().Unpick ();
+				+ ", Pre box " + control.Pre.GetComponent<BoxCollider> ().center + ", attacks " + string.Join (" ", script.GetAnimation ()));
+			script.Unpick ();
 			Say ("13 " + name + " script unpick", "in " + weapon.transform.parent.name + ", Rigidbody " + (weapon.GetComponent<Rigidbody> () != null));
 		}
 
