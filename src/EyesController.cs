@@ -27,11 +27,10 @@ public class EyesController : MonoBehaviour {
 	}
 
 	void OnTriggerExit(Collider other){
-		// Clears the slot whenever any object with that tag leaves, even a different one from the
-		// one stored.
-		if (other.tag == "Weapon")
+		// Clears a slot only when the object stored in it leaves.
+		if (other.tag == "Weapon" && other.gameObject == weapon)
 			weapon = null;
-		if (other.tag == "Npc")
+		if (other.tag == "Npc" && other.gameObject == npc)
 			npc = null;
 		
 		pickup.RunAction ();

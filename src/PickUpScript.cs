@@ -25,8 +25,7 @@ public class PickUpScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Sets the label and the action for the next click; the None state keeps the previous
-	/// delegate.
+	/// Sets the label and the action for the next click; the None state leaves no action.
 	/// </summary>
 	void ChangeStatus(){
 		if (state == State.Attack) {
@@ -43,6 +42,7 @@ public class PickUpScript : MonoBehaviour {
 			} 
 		if (state == State.None) {
 				label.text = "None";
+				actionDelegate = null;
 			}
 	}
 
@@ -69,9 +69,10 @@ public class PickUpScript : MonoBehaviour {
 
 	void OnClick () {
 		if (!player.IsAnimated) {
-			// Runs the action chosen by the previous RunAction, then works out the next one from
-			// the new state; a click comes before any RunAction call.
-			actionDelegate ();
+			// Runs the action chosen by the previous RunAction, if any, then works out the next one
+			// from the new state.
+			if (actionDelegate != null)
+				actionDelegate ();
 			RunAction();
 		}
 	}

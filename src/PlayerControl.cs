@@ -84,12 +84,11 @@ public class PlayerControl : MonoBehaviour {
 	/// </summary>
 	public void Pickup() {
 
-		Weapon = eyes.weapon;
-
-		if (Weapon == null) {
+		if (eyes.weapon == null) {
 			return;
 		}
 
+		Weapon = eyes.weapon;
 		animcontroler.SetTrigger ("Pick");
 		IsHaveWeapon = true;
 	}

@@ -40,6 +40,7 @@ public abstract class Weapon : MonoBehaviour {
 
 	public void Attack () {
 		AttackOption ();
+		StopAllCoroutines ();
 		StartCoroutine (UnattackBox ());
 	}
 

@@ -37,6 +37,8 @@ public class JobTests : Scene
 
 	[Fact]
 	public void ActionButtonOffersPickupAndRunsIt () {
+		Click ();
+		Assert.False (Player.IsHaveWeapon);
 		See ("Hammer");
 		Assert.Equal ("Pickup", Label);
 		Click ();
@@ -47,6 +49,9 @@ public class JobTests : Scene
 	[Fact]
 	public void PickWeaponPutsItInHandAndReplacesTheHeldOne () {
 		Arm ("Screw");
+		Find ("Eyes").SendMessage ("OnTriggerExit", Find ("Screw").GetComponent<Collider> ());
+		Player.Pickup ();
+		Assert.Equal (Find ("Screw"), Player.Weapon);
 		See ("Hammer");
 		Player.Pickup ();
 		Find ("Player").SendMessage ("PickWeapon");

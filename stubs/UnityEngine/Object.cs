@@ -100,6 +100,8 @@ namespace UnityEngine
 			Step (routine);
 		}
 
+		public void StopAllCoroutines () { routines.Clear (); }
+
 		// A coroutine resumes in a later frame than the one it yielded in, once its wait is over.
 		void Step (IEnumerator routine) {
 			if (!routine.MoveNext ()) {
