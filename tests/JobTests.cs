@@ -49,7 +49,7 @@ public class JobTests : Scene
 	[Fact]
 	public void PickWeaponPutsItInHandAndReplacesTheHeldOne () {
 		Arm ("Screw");
-		Find ("Eyes").SendMessage ("OnTriggerExit", Find ("Screw").GetComponent<Collider> ());
+		Unsee ("Screw");
 		Player.Pickup ();
 		Assert.Equal (Find ("Screw"), Player.Weapon);
 		See ("Hammer");

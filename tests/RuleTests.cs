@@ -32,7 +32,7 @@ public class RuleTests : Scene
 
 	[Fact]
 	public void ButtonOffersNoneWithNothingAndUnpickForDeadNpc () {
-		Find ("Eyes").SendMessage ("OnTriggerExit", Find ("Hammer").GetComponent<Collider> ());
+		Unsee ("Hammer");
 		Assert.Equal ("None", Label);
 		Arm ("Hammer");
 		Find ("Npc").GetComponent<NpcController> ().Death ();

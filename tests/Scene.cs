@@ -23,6 +23,7 @@ public abstract class Scene
 	}
 
 	protected static void See (string name) { Find ("Eyes").SendMessage ("OnTriggerEnter", Find (name).GetComponent<Collider> ()); }
+	protected static void Unsee (string name) { Find ("Eyes").SendMessage ("OnTriggerExit", Find (name).GetComponent<Collider> ()); }
 	protected static void Click () { Level.Touch (Find ("Action Button"), "OnClick", 0, Vector2.zero, null); }
 
 	protected static void Arm (string weapon) {
