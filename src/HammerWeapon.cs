@@ -24,9 +24,9 @@ public class HammerWeapon : Weapon {
 		gameObject.GetComponent<CapsuleCollider>().isTrigger = true;
 		gameObject.GetComponent<BoxCollider>().isTrigger = true;
 
-		//distance box
-		cachedDistanceBoxCollider.center = new Vector3(0, 0.08f, -0.27f);
-		cachedDistanceBoxCollider.radius = 0.4f;
+		//distance sphere
+		cachedDistanceSphereCollider.center = new Vector3(0, 0.08f, -0.27f);
+		cachedDistanceSphereCollider.radius = 0.4f;
 
 		//pre box
 		cachedPreBoxCollider.center = new Vector3 (0, 0.84f, 0.36f);

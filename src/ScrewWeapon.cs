@@ -22,8 +22,8 @@ public class ScrewWeapon : Weapon {
 		cs [0].isTrigger = true;
 		cs [1].isTrigger = true;
 
-		cachedDistanceBoxCollider.center = new Vector3 (0f, 0.86f, -0.27f);
-		cachedDistanceBoxCollider.radius = 0.3f;
+		cachedDistanceSphereCollider.center = new Vector3 (0f, 0.86f, -0.27f);
+		cachedDistanceSphereCollider.radius = 0.3f;
 		cachedPreBoxCollider.center = new Vector3 (0f, 0.84f, 0.16f);
 		cachedPreBoxCollider.size = new Vector3 (1, 1.46f, 0.6f);
 	}

@@ -25,8 +25,8 @@ public class SwordWeapon : Weapon {
 		cachedPreBoxCollider.center = new Vector3 (0, 0.84f, 0.36f);
 		cachedPreBoxCollider.size = new Vector3 (1f, 1.46f, 1f);
 
-		cachedDistanceBoxCollider.center = new Vector3(0, 0.86f, -0.27f);
-		cachedDistanceBoxCollider.radius = 0.5f;
+		cachedDistanceSphereCollider.center = new Vector3(0, 0.86f, -0.27f);
+		cachedDistanceSphereCollider.radius = 0.5f;
 	}
 	
 	protected override  void AttackOption() {

@@ -18,7 +18,7 @@ public abstract class Weapon : MonoBehaviour {
 	PlayerControl playercontrol;
 
 	protected BoxCollider cachedPreBoxCollider;
-	protected SphereCollider cachedDistanceBoxCollider;
+	protected SphereCollider cachedDistanceSphereCollider;
 
 	void Start() {
 		Init ();
@@ -68,7 +68,7 @@ public abstract class Weapon : MonoBehaviour {
 		distance = playercontrol.Distance;
 		
 		cachedPreBoxCollider = pre.GetComponent<BoxCollider> ();
-		cachedDistanceBoxCollider = distance.GetComponent<SphereCollider>();
+		cachedDistanceSphereCollider = distance.GetComponent<SphereCollider>();
 	}
 
 	void InHand() {
@@ -93,8 +93,8 @@ public abstract class Weapon : MonoBehaviour {
 
 		Rigidbody rb = gameObject.AddComponent<Rigidbody>();
 		rb.constraints = RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationZ;
-		cachedDistanceBoxCollider.radius = 1f;
-		cachedDistanceBoxCollider.center = new Vector3(0, 0, -0.32f);
+		cachedDistanceSphereCollider.radius = 1f;
+		cachedDistanceSphereCollider.center = new Vector3(0, 0, -0.32f);
 	}
 		
 	void ResetBoxes () {
