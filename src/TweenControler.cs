@@ -43,8 +43,7 @@
 			this.startDuration = startDuration;
 			this.finishDuration = finishDuration;
 
-			int i = Random.Range(0, pointsToCamera.Length);
-			pointToCamera = pointsToCamera[i];
+			pointToCamera = pointsToCamera[Random.Range(0, pointsToCamera.Length)];
 
 			tp.method = UITweener.Method.EaseIn;
 			// The forward tweens use startDuration; their finished handlers switch to
